@@ -5,5 +5,3 @@ all:
 
 test: all
 	bash tests/run
-
-.PHONY: all test

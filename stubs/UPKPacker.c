@@ -36,7 +36,9 @@ static int tar(const char *flags, char *archive, char *folder, char *file)
 
 int UPKrepack(const char16_t *SourceDir, const char16_t *OutDir, int OutPutLog, const char16_t *LogFileName)
 {
-    char *folder = utf8(SourceDir), *archive;
+    char *folder = utf8(SourceDir), *archive, *end = strchr(folder, 0) - 1;
+    while (end > folder && *end == '/')
+        *end-- = 0;
     if (OutDir)
         archive = utf8(OutDir);
     else
