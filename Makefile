@@ -1,6 +1,6 @@
 all:
-	dotnet build 001_UPKrepack -o bin
-	dotnet build 002_UPKunpack2 -o bin
+	dotnet build UPKrepack -o bin
+	dotnet build UPKunpack2 -o bin
 	gcc -shared -fPIC -o bin/UPKPacker.DLL stubs/UPKPacker.c
 
 test: all
