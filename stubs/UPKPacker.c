@@ -1,4 +1,4 @@
-/* Stand-in for UPKPacker.DLL: its archives are tar files, made and read by Debian's tar. */
+/* Stand-in for UPKPacker.DLL: its archives are tar files, made and read by tar. */
 #include <locale.h>
 #include <spawn.h>
 #include <stdlib.h>

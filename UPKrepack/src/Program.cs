@@ -19,12 +19,12 @@ namespace UPKrepack
                 return;
             }
             String SourceDir = args[0];
-            String OutDir=null;
+            String DestFileName=null;
             if (args.Length>1)
             {
-                OutDir = args[1];
+                DestFileName = args[1];
             }
-            UPKrepack(SourceDir, OutDir, true, null);
+            UPKrepack(SourceDir, DestFileName, true, null);
         }
     }
 }
